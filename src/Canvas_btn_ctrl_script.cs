@@ -825,6 +825,7 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 			}
 			isMission_9_BtnClicked = true;
 			noOfMissionStart = 9;
+			NextPointScript.index = 11;
 			toggleFloorLights.temp = true;
 			missionStart = true;
 			missionScrollRect.enabled = false;
@@ -853,6 +854,7 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 			}
 			isMission_10_BtnClicked = true;
 			noOfMissionStart = 10;
+			NextPointScript.index = 12;
 			toggleFloorLights.temp = true;
 			missionStart = true;
 			missionScrollRect.enabled = false;
