@@ -1,0 +1,245 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class GameTests
+{
+	static readonly string[] mission2 = { "player_cash_2 450", "player_life_2 150", "mp5_2_ammo 60", "mp5_2_bullet 25", "m1911_2_ammo 10", "m1911_2_bullet 7" };
+
+	static WeaponBehavior Weapon (string name)
+	{
+		return Play.Find<WeaponBehavior> (name);
+	}
+
+	[Fact]
+	public void MissionSetsUpFromItsSavedValues ()
+	{
+		Play.Game (2, mission2);
+		var player = Play.Find ("Player");
+
+		Assert.Equal (150, player.GetComponent<FPSPlayer> ().hitPoints);
+		Assert.Equal (450, ZombiCtrlScript.noOfCash);
+		Assert.Equal (9, ZombiCtrlScript.noOfDeath);
+		Assert.True (Play.Shown ("MP5"));
+		Assert.Equal ((60, 25, true), (Weapon ("MP5").ammo, Weapon ("MP5").bulletsLeft, Weapon ("MP5").haveWeapon));
+		Assert.Equal ((10, 7), (Weapon ("M1911").ammo, Weapon ("M1911").bulletsLeft));
+		Assert.False (Weapon ("AK47").haveWeapon);
+		Assert.True (Play.Shown ("Floor A"));
+		Assert.False (Play.Shown ("Floor B"));
+		Assert.Equal (20, player.transform.position.x);
+		Assert.True (Play.Shown ("Point 1"));
+		Assert.True (Engine.Draws.Single ().color.a > 0.9f);
+
+		Play.Run ("wait 1");
+		Assert.Equal (343.3f, player.transform.eulerAngles.y, 0.1f);
+		Assert.False (Play.Find<SmoothMouseLook> ("Camera").enabled);
+		Assert.InRange (Engine.Draws.Single ().color.a, 0.5f, 0.7f);
+
+		Play.Run ("wait 1");
+		Assert.True (Play.Find<SmoothMouseLook> ("Camera").enabled);
+	}
+
+	[Fact]
+	public void LaterMissionsUseFloorBAndTheirOwnWeaponsAndCheckpoint ()
+	{
+		Play.Game (7);
+		Assert.True (Play.Shown ("Floor B"));
+		Assert.False (Play.Shown ("Floor A"));
+		Assert.True (Play.Shown ("Sniper"));
+		Assert.False (Weapon ("Shotgun").haveWeapon);
+		Assert.Equal (81, ZombiCtrlScript.noOfDeath);
+		Assert.True (Play.Shown ("Point 9"));
+
+		Play.Game (9);
+		Assert.True (Play.Shown ("Shotgun"));
+		Assert.True (Play.Shown ("Point 11"));
+	}
+
+	[Fact]
+	public void HudShowsHealthKillsCashAndBullets ()
+	{
+		Play.Game (2, mission2);
+		Play.Run ("wait 0.1");
+		Assert.Equal (0.75f, Play.Find<Slider> ("Health").value);
+		Assert.Equal ("9", Play.Find<Text> ("Kills").text);
+		Assert.Equal ("$ 450", Play.Find<Text> ("Cash").text);
+		Assert.Equal ("25/60", Play.Find<Text> ("Bullets").text);
+
+		GUIScript.tempHitPoint = -20;
+		Play.Find ("Katana Text").SetActive (true);
+		Play.Run ("wait 0.1");
+		Assert.Equal (0, Play.Find<Slider> ("Health").value);
+		Assert.Equal ("1 / 1", Play.Find<Text> ("Bullets").text);
+		Assert.False (Play.Shown ("Reload Button"));
+	}
+
+	[Fact]
+	public void InjuredOverlayShowsWhenAttackedButNotWhilePaused ()
+	{
+		Play.Game (2, mission2);
+		GUIScript.isAttack = true;
+		Play.Run ("wait 0.1");
+		Assert.Contains (Engine.Draws, draw => draw.texture.name == "injured");
+
+		Play.Run ("click Pause_Btn_Clicked", "wait 0.1");
+		Assert.DoesNotContain (Engine.Draws, draw => draw.texture.name == "injured");
+	}
+
+	[Fact]
+	public void ZombiesComeOneAtATimeInEachWave ()
+	{
+		Play.Game (2);
+		Play.Find ("Zombie 3.1").SetActive (false);
+		Play.Run ("wait 0.1");
+		Assert.True (Play.Shown ("Zombie 3.2"));
+		Assert.False (Play.Shown ("Zombie 3.3"));
+
+		Play.Find ("Zombie 3.2").SetActive (false);
+		Play.Find ("Zombie 8.1").SetActive (false);
+		Play.Run ("wait 0.1");
+		Assert.True (Play.Shown ("Zombie 3.3"));
+		Assert.True (Play.Shown ("Zombie 8.2"));
+	}
+
+	[Fact]
+	public void KillsMoveThePlayerThroughCheckpointsToLevelComplete ()
+	{
+		Play.Game (2);
+		ZombiCtrlScript.noOfDeath = 21;
+		Play.Run ("wait 4");
+		Assert.False (Play.Shown ("Point 1"));
+		Assert.Equal (2, NextPointScript.index);
+		Assert.True (FPSrotateScript.point2);
+		Play.Run ("wait 3.5");
+		Assert.True (Play.Shown ("Point 2"));
+
+		Play.Game (10);
+		Assert.True (Play.Shown ("Point 12"));
+		ZombiCtrlScript.noOfDeath = 159;
+		Play.Run ("wait 4.1");
+		Assert.True (Play.Shown ("Mission Complete Dialog"));
+		Assert.False (Play.Shown ("Play Canvas"));
+	}
+
+	[Fact]
+	public void PauseStopsTheGameAndResumeGoesOn ()
+	{
+		Play.Game (2);
+		var output = Play.Run ("click Pause_Btn_Clicked", "wait 2");
+		Assert.Contains ("music game music paused", output);
+		Assert.True (Play.Shown ("Pause Dialog"));
+		Assert.False (Play.Shown ("Pause Button"));
+		Assert.False (Play.Find<SmoothMouseLook> ("Camera").enabled);
+
+		output = Play.Run ("click Resume_Btn_Clicked", "wait 2");
+		Assert.Contains ("music game music plays", output);
+		Assert.False (Play.Shown ("Pause Dialog"));
+		Assert.True (Play.Find<SmoothMouseLook> ("Camera").enabled);
+	}
+
+	[Fact]
+	public void PauseIsRefusedWhileAWeaponOrCongratsDialogShows ()
+	{
+		Play.Game (2);
+		Play.Find ("Weapon Added Dialog").SetActive (true);
+		Play.Run ("click Pause_Btn_Clicked");
+		Assert.False (Play.Shown ("Pause Dialog"));
+		Assert.Equal (1, Time.timeScale);
+	}
+
+	[Fact]
+	public void RestartLoadsTheMissionAgainFromItsSavedValues ()
+	{
+		Play.Game (2, mission2);
+		ZombiCtrlScript.noOfDeath = 15;
+		Play.Run ("click Pause_Btn_Clicked", "click Restart_Btn_Clicked", "wait 0.5");
+		Assert.True (Play.Shown ("Loading Image"));
+		Assert.False (Play.Shown ("Play Canvas"));
+		Assert.Equal (1, Time.timeScale);
+
+		Play.Run ("wait 0.6");
+		Assert.True (Play.Shown ("Play Canvas"));
+		Assert.False (Play.Shown ("Pause Dialog"));
+		Assert.Equal (9, ZombiCtrlScript.noOfDeath);
+	}
+
+	[Fact]
+	public void RetryClearsTheRunAndReturnsToTheMissionList ()
+	{
+		Play.Game (4);
+		FPSmoveScript.position8_3 = true;
+		Play.Run ("click Retry_Btn_Clicked", "wait 0.1");
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.True (Play.Shown ("Mission Canvas"));
+		Assert.Equal ((0, 0f), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash));
+		Assert.False (FPSmoveScript.position8_3);
+	}
+
+	[Fact]
+	public void MenuMissionListAndHomeLeaveTheGame ()
+	{
+		Play.Game (2);
+		Assert.Contains ("music menu music plays", Play.Run ("click Menu_Btn_Clicked", "wait 0.1"));
+		Assert.True (Play.Shown ("Menu Canvas"));
+		Assert.False (Play.Shown ("Mission Canvas"));
+
+		Play.Game (2, "DeathSoundEffect 0");
+		Play.Run ("click Pause_Btn_Clicked", "click Mission_Btn_Clicked", "wait 0.1");
+		Assert.True (Play.Shown ("Mission Canvas"));
+		Assert.Equal (1, Time.timeScale);
+
+		Play.Game (2);
+		PlayerPrefs.SetInt ("DeathSoundEffect", 0);
+		Play.Run ("click home_Btn_Clicked", "wait 0.1");
+		Assert.True (Play.Shown ("Menu Canvas"));
+		Assert.Equal (0, MyAudioSettings.soundEffects);
+	}
+
+	[Fact]
+	public void FireAndReloadPromptWhenTheWeaponIsEmpty ()
+	{
+		Play.Game (2, "mp5_2_ammo 30");
+		var output = Play.Run ("click fire_Btn_Clicked", "click reload_Btn_Clicked");
+		Assert.True (Play.Shown ("Reload(Clone)"));
+		Assert.DoesNotContain ("no ammo", output);
+		Play.Run ("wait 0.6");
+		Assert.False (Play.Shown ("Reload(Clone)"));
+
+		Weapon ("MP5").ammo = 0;
+		output = Play.Run ("click fire_Btn_Clicked", "click reload_Btn_Clicked");
+		Assert.Equal (2, Engine.Scene.Count (g => g.name == "No Ammo(Clone)"));
+		Assert.False (Play.Shown ("Reload(Clone)"));
+		Assert.Contains ("heard no ammo at volume 1", output);
+	}
+
+	[Fact]
+	public void CashBuysAmmoForTheWeaponHeldAndHealth ()
+	{
+		Play.Game (2, mission2);
+		Play.Run ("click bullet_Purchase_Btn_Clicked", "click health_Purchase_Btn_Clicked");
+		Assert.Equal (90, Weapon ("MP5").ammo);
+		Assert.Equal (200, GUIScript.tempHitPoint);
+		Assert.Equal (50, ZombiCtrlScript.noOfCash);
+		Assert.Equal (2, Engine.Scene.Count (g => g.name == "Purchased(Clone)"));
+
+		Play.Run ("wait 0.1", "click health_Purchase_Btn_Clicked", "click bullet_Purchase_Btn_Clicked");
+		Assert.Equal (90, Weapon ("MP5").ammo);
+		Assert.Single (Engine.Scene, g => g.name == "No Cash(Clone)");
+	}
+
+	[Fact]
+	public void SwitchSelectsTheNextOwnedWeaponAndShowsIt ()
+	{
+		Play.Game (4);
+		Play.Run ("click Switch_Btn_Clicked", "wait 0.1");
+		Assert.True (Play.Shown ("M1911"));
+		Assert.False (Play.Shown ("AK47"));
+		Assert.Equal ("M1911", Play.Find<Image> ("Weapon Image").sprite.name);
+
+		Play.Run ("click Switch_Btn_Clicked", "wait 0.1");
+		Assert.True (Play.Shown ("MP5"));
+		Assert.Equal ("MP5", Play.Find<Image> ("Weapon Image").sprite.name);
+	}
+}
