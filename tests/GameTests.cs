@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -54,7 +55,6 @@ public class GameTests
 
 		Play.Game (9);
 		Assert.True (Play.Shown ("Shotgun"));
-		Assert.True (Play.Shown ("Point 11"));
 	}
 
 	[Fact]
@@ -85,22 +85,22 @@ public class GameTests
 
 		Play.Run ("click Pause_Btn_Clicked", "wait 0.1");
 		Assert.DoesNotContain (Engine.Draws, draw => draw.texture.name == "injured");
+
+		Play.Run ("click Resume_Btn_Clicked", "wait 0.1");
+		Assert.Contains (Engine.Draws, draw => draw.texture.name == "injured");
 	}
 
 	[Fact]
-	public void ZombiesComeOneAtATimeInEachWave ()
+	public void ZombiesComeOneAtATimeInEachWaveAndTheLastStays ()
 	{
 		Play.Game (2);
-		Play.Find ("Zombie 3.1").SetActive (false);
-		Play.Run ("wait 0.1");
-		Assert.True (Play.Shown ("Zombie 3.2"));
-		Assert.False (Play.Shown ("Zombie 3.3"));
-
-		Play.Find ("Zombie 3.2").SetActive (false);
-		Play.Find ("Zombie 8.1").SetActive (false);
-		Play.Run ("wait 0.1");
-		Assert.True (Play.Shown ("Zombie 3.3"));
-		Assert.True (Play.Shown ("Zombie 8.2"));
+		foreach (int n in new[] { 1, 2, 3 }) {
+			foreach (int wave in new[] { 1, 7, 8 })
+				Play.Find ("Zombie " + wave + "." + n).SetActive (false);
+			Play.Run ("wait 0.1");
+			foreach (int wave in new[] { 1, 7, 8 })
+				Assert.Equal ((n == 1, n == 2), (Play.Shown ("Zombie " + wave + ".2"), Play.Shown ("Zombie " + wave + ".3")));
+		}
 	}
 
 	[Fact]
@@ -114,6 +114,13 @@ public class GameTests
 		Assert.True (FPSrotateScript.point2);
 		Play.Run ("wait 3.5");
 		Assert.True (Play.Shown ("Point 2"));
+		Assert.Equal (2, NextPointScript.index);
+
+		Play.Game (9);
+		Assert.True (Play.Shown ("Point 11"));
+		ZombiCtrlScript.noOfDeath = 119;
+		Play.Run ("wait 4.1");
+		Assert.Equal (12, NextPointScript.index);
 
 		Play.Game (10);
 		Assert.True (Play.Shown ("Point 12"));
@@ -136,6 +143,7 @@ public class GameTests
 		output = Play.Run ("click Resume_Btn_Clicked", "wait 2");
 		Assert.Contains ("music game music plays", output);
 		Assert.False (Play.Shown ("Pause Dialog"));
+		Assert.True (Play.Shown ("Pause Button"));
 		Assert.True (Play.Find<SmoothMouseLook> ("Camera").enabled);
 	}
 
@@ -146,6 +154,11 @@ public class GameTests
 		Play.Find ("Weapon Added Dialog").SetActive (true);
 		Play.Run ("click Pause_Btn_Clicked");
 		Assert.False (Play.Shown ("Pause Dialog"));
+
+		Play.Find ("Weapon Added Dialog").SetActive (false);
+		Play.Find ("Congrats Dialog").SetActive (true);
+		Play.Run ("click Pause_Btn_Clicked");
+		Assert.False (Play.Shown ("Pause Dialog"));
 		Assert.Equal (1, Time.timeScale);
 	}
 
@@ -154,9 +167,11 @@ public class GameTests
 	{
 		Play.Game (2, mission2);
 		ZombiCtrlScript.noOfDeath = 15;
+		Play.Find ("Mission Complete Dialog").SetActive (true);
 		Play.Run ("click Pause_Btn_Clicked", "click Restart_Btn_Clicked", "wait 0.5");
 		Assert.True (Play.Shown ("Loading Image"));
 		Assert.False (Play.Shown ("Play Canvas"));
+		Assert.False (Play.Shown ("Pause Dialog") || Play.Shown ("Mission Complete Dialog") || Play.Shown ("Pause Button"));
 		Assert.Equal (1, Time.timeScale);
 
 		Play.Run ("wait 0.6");
@@ -168,33 +183,39 @@ public class GameTests
 	[Fact]
 	public void RetryClearsTheRunAndReturnsToTheMissionList ()
 	{
-		Play.Game (4);
-		FPSmoveScript.position8_3 = true;
+		Play.Game (4, "player_cash_4 450");
+		var positions = typeof (FPSmoveScript).GetFields (BindingFlags.Public | BindingFlags.Static);
+		foreach (var position in positions)
+			position.SetValue (null, true);
+		SmoothMouseLook.rotationX = SmoothMouseLook.rotationY = 30;
 		Play.Run ("click Retry_Btn_Clicked", "wait 0.1");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (Play.Shown ("Mission Canvas"));
-		Assert.Equal ((0, 0f), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash));
-		Assert.False (FPSmoveScript.position8_3);
+		Assert.Equal ((0, 0f, 4), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash, NextPointScript.index));
+		Assert.Equal ((0f, 0f), (SmoothMouseLook.rotationX, SmoothMouseLook.rotationY));
+		Assert.All (positions, position => Assert.False ((bool) position.GetValue (null)));
 	}
 
 	[Fact]
 	public void MenuMissionListAndHomeLeaveTheGame ()
 	{
 		Play.Game (2);
-		Assert.Contains ("music menu music plays", Play.Run ("click Menu_Btn_Clicked", "wait 0.1"));
+		Assert.Contains ("music menu music plays", Play.Run ("click Pause_Btn_Clicked", "click Menu_Btn_Clicked", "wait 0.1"));
 		Assert.True (Play.Shown ("Menu Canvas"));
 		Assert.False (Play.Shown ("Mission Canvas"));
+		Assert.Equal (1, Time.timeScale);
 
-		Play.Game (2, "DeathSoundEffect 0");
-		Play.Run ("click Pause_Btn_Clicked", "click Mission_Btn_Clicked", "wait 0.1");
+		Play.Game (2);
+		Assert.Contains ("heard stamp", Play.Run ("click Pause_Btn_Clicked", "click Mission_Btn_Clicked", "wait 0.5"));
 		Assert.True (Play.Shown ("Mission Canvas"));
 		Assert.Equal (1, Time.timeScale);
 
 		Play.Game (2);
 		PlayerPrefs.SetInt ("DeathSoundEffect", 0);
-		Play.Run ("click home_Btn_Clicked", "wait 0.1");
+		Play.Run ("click Pause_Btn_Clicked", "click home_Btn_Clicked");
+		Assert.Equal ((0, 1f), (MyAudioSettings.soundEffects, Time.timeScale));
+		Play.Run ("wait 0.1");
 		Assert.True (Play.Shown ("Menu Canvas"));
-		Assert.Equal (0, MyAudioSettings.soundEffects);
 	}
 
 	[Fact]
@@ -227,6 +248,16 @@ public class GameTests
 		Play.Run ("wait 0.1", "click health_Purchase_Btn_Clicked", "click bullet_Purchase_Btn_Clicked");
 		Assert.Equal (90, Weapon ("MP5").ammo);
 		Assert.Single (Engine.Scene, g => g.name == "No Cash(Clone)");
+	}
+
+	[Fact]
+	public void EachWeaponHasItsOwnRefill ()
+	{
+		Play.Game (8, "player_cash_8 1000");
+		for (int weapon = 0; weapon < 5; weapon++)
+			Play.Run ("click bullet_Purchase_Btn_Clicked", "click Switch_Btn_Clicked", "wait 0.1");
+		Assert.Equal (new[] { 10, 30, 20, 5, 5 }, new[] { "M1911", "MP5", "AK47", "Shotgun", "Sniper" }.Select (name => Weapon (name).ammo));
+		Assert.Equal (0, ZombiCtrlScript.noOfCash);
 	}
 
 	[Fact]

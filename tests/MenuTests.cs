@@ -11,6 +11,11 @@ public class MenuTests
 		return Regex.Matches (output, Regex.Escape (heard)).Count;
 	}
 
+	static bool[] Enabled ()
+	{
+		return new[] { "Settings", "Play", "Help", "Share", "More Games", "Games Scroll" }.Select (name => Play.Find<Behaviour> (name).enabled).ToArray ();
+	}
+
 	[Fact]
 	public void MenuPlaysItsCallFourTimesAndNoneWithSoundOff ()
 	{
@@ -68,9 +73,15 @@ public class MenuTests
 		Assert.Contains ("ad shown: interstitial", output);
 		Assert.False (Play.Shown ("Loading Image"));
 
-		Play.Run ("wait 1");
+		Play.Run ("wait 0.6");
 		Assert.True (Play.Shown ("Loading Image"));
-		Assert.StartsWith ("Loading.", Play.Find<Text> ("Loading Text").text);
+		// The text moves on a dot every eleven frames.
+		var texts = Enumerable.Range (0, 12).Select (frame => {
+			Play.Run ("wait 0.05");
+			return Play.Find<Text> ("Loading Text").text;
+		}).ToArray ();
+		Assert.Equal (2, texts.Distinct ().Count ());
+		Assert.All (texts, text => Assert.StartsWith ("Loading.", text));
 		Assert.InRange (Play.Find<Slider> ("Loading Slider").value, 0.3f, 0.7f);
 		Assert.Equal (1, Application.loadedLevel);
 
@@ -80,26 +91,51 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void LockedOrRepeatedMissionPressPlaysTheLockedSound ()
+	public void EachMissionButtonStartsItsOwnMissionOnceAndRestartStartsItAgain ()
+	{
+		int[] kills = { 0, 9, 21, 34, 49, 66, 81, 92, 104, 119 };
+		int[] points = { 0, 1, 2, 4, 5, 8, 9, 10, 11, 12 };
+		for (int mission = 1; mission <= 10; mission++) {
+			Play.Menu ("unlockPoint 10", "player_cash_" + mission + " 300");
+			string press = "click mission_" + mission + "_Btn_Clicked";
+			var output = Play.Run ("click Play_Btn_Clicked", "wait 0.1", press, press);
+			Assert.Equal ((1, 1, 2), (Count (output, "heard mission start"), Count (output, "heard mission locked"), Count (output, "ad shown")));
+			Assert.False (Play.Find<ScrollRect> ("Mission Scroll").enabled);
+			Assert.Equal ((mission, 300f, points [mission - 1]), (Canvas_btn_ctrl_script.noOfMissionStart, ZombiCtrlScript.noOfCash, NextPointScript.index));
+
+			Play.Run ("wait 3.6");
+			Assert.True (Play.Shown ("Point " + points [mission - 1]));
+			Assert.Equal (kills [mission - 1], ZombiCtrlScript.noOfDeath);
+
+			ZombiCtrlScript.noOfDeath = -1;
+			Play.Run ("click Restart_Btn_Clicked", "wait 0.5");
+			Assert.True (Play.Shown ("Loading Image"));
+			Assert.False (Play.Shown ("Play Canvas"));
+			Play.Run ("wait 0.7");
+			Assert.True (Play.Shown ("Play Canvas"));
+			Assert.Equal (kills [mission - 1], ZombiCtrlScript.noOfDeath);
+		}
+	}
+
+	[Fact]
+	public void LockedMissionPlaysTheLockedSoundAndLoadsNothing ()
 	{
 		Play.Menu ("unlockPoint 1");
 		var output = Play.Run ("click Play_Btn_Clicked", "wait 0.2", "click mission_2_Btn_Clicked", "wait 3");
 		Assert.Contains ("heard mission locked at volume 1", output);
 		Assert.Contains ("ad shown: interstitial", output);
 		Assert.False (Play.Shown ("Loading Image"));
-
-		output = Play.Run ("click mission_1_Btn_Clicked", "click mission_1_Btn_Clicked");
-		Assert.Contains ("heard mission start", output);
-		Assert.Contains ("heard mission locked", output);
+		Assert.Equal (1, Application.loadedLevel);
 	}
 
 	[Fact]
-	public void SettingsOpenAndCloseAndToggleSoundAndMusic ()
+	public void SettingsOpenAndCloseToggleSoundAndMusicAndKeepHelpAndPlayOut ()
 	{
 		Play.Menu ();
-		Play.Run ("click setting_Btn_Clicked");
+		Play.Run ("click setting_Btn_Clicked", "click help_Btn_Clicked", "click Play_Btn_Clicked", "wait 0.2");
 		Assert.True (Play.Shown ("Settings Dialog"));
-		Assert.False (Play.Find<Button> ("Play").enabled);
+		Assert.False (Play.Shown ("Help Dialog") || Play.Shown ("Mission Canvas"));
+		Assert.Equal (new[] { true, false, false, false, false, false }, Enabled ());
 
 		var output = Play.Run ("click sound_Btn_Clicked", "click music_Btn_Clicked", "wait 0.1");
 		Assert.Equal (0, MyAudioSettings.soundEffects);
@@ -110,7 +146,10 @@ public class MenuTests
 		Assert.Equal (1, MyAudioSettings.soundEffects);
 		Assert.Contains ("music menu music plays", output);
 		Assert.False (Play.Shown ("Settings Dialog"));
-		Assert.True (Play.Find<Button> ("Play").enabled);
+		Assert.All (Enabled (), Assert.True);
+
+		Play.Run ("click help_Btn_Clicked");
+		Assert.True (Play.Shown ("Help Dialog"));
 	}
 
 	[Fact]
@@ -121,13 +160,13 @@ public class MenuTests
 		Assert.True (Play.Shown ("Help Dialog"));
 		Assert.False (Play.Shown ("Settings Dialog"));
 		Assert.True (Play.Shown ("Menu Canvas"));
-		Assert.False (Play.Find<Button> ("Help").enabled);
+		Assert.All (Enabled (), Assert.False);
 
 		Play.Run ("click help_Exit_Btn_Clicked", "wait 0.4");
 		Assert.True (Play.Shown ("Help Dialog"));
 		Play.Run ("wait 0.2");
 		Assert.False (Play.Shown ("Help Dialog"));
-		Assert.True (Play.Find<Button> ("Help").enabled);
+		Assert.All (Enabled (), Assert.True);
 	}
 
 	[Fact]
@@ -145,11 +184,13 @@ public class MenuTests
 	public void ShareMoreGamesAndGameLinksAreHandedOn ()
 	{
 		Play.Menu ();
-		var output = Play.Run ("click share_Btn_Clicked", "click more_Btn_Clicked", "click Zoombie");
+		var output = Play.Run ("click share_Btn_Clicked", "click more_Btn_Clicked", "click Zoombie",
+			"click ModerenArmored", "click HeliSniper", "click madSoldier", "click FrontLine", "click FootBall", "click CityStreet", "click NewRelease");
 
 		Assert.Contains ("shared Dead Zombie Trigger : Sniper Shooter 3d : https://play.google.com/", output);
 		Assert.Contains ("opened https://play.google.com/store/apps/developer?id=ZaltaLor", output);
 		Assert.Contains ("opened https://play.google.com/store/apps/details?id=com.galrarex.zombie.battlefront.rush", output);
+		Assert.Equal (8, output.Split ('\n').Where (line => line.StartsWith ("opened https://play.google.com/store/apps/details?id=")).Distinct ().Count ());
 	}
 
 	[Fact]
