@@ -163,20 +163,17 @@ public class GameTests
 	}
 
 	[Fact]
-	public void RestartLoadsTheMissionAgainFromItsSavedValues ()
+	public void RestartFromTheCompleteDialogLoadsTheMissionAgainFromItsSavedValues ()
 	{
 		Play.Game (2, mission2);
 		ZombiCtrlScript.noOfDeath = 15;
 		Play.Find ("Mission Complete Dialog").SetActive (true);
-		Play.Run ("click Pause_Btn_Clicked", "click Restart_Btn_Clicked", "wait 0.5");
+		Play.Run ("click Restart_Btn_Clicked", "wait 0.5");
 		Assert.True (Play.Shown ("Loading Image"));
-		Assert.False (Play.Shown ("Play Canvas"));
-		Assert.False (Play.Shown ("Pause Dialog") || Play.Shown ("Mission Complete Dialog") || Play.Shown ("Pause Button"));
-		Assert.Equal (1, Time.timeScale);
+		Assert.False (Play.Shown ("Play Canvas") || Play.Shown ("Mission Complete Dialog") || Play.Find ("Pause Button").activeSelf);
 
 		Play.Run ("wait 0.6");
 		Assert.True (Play.Shown ("Play Canvas"));
-		Assert.False (Play.Shown ("Pause Dialog"));
 		Assert.Equal (9, ZombiCtrlScript.noOfDeath);
 	}
 

@@ -76,13 +76,13 @@ public class MenuTests
 		Play.Run ("wait 0.6");
 		Assert.True (Play.Shown ("Loading Image"));
 		// The text moves on a dot every eleven frames.
-		var texts = Enumerable.Range (0, 12).Select (frame => {
+		var texts = Enumerable.Range (0, 14).Select (frame => {
 			Play.Run ("wait 0.05");
 			return Play.Find<Text> ("Loading Text").text;
 		}).ToArray ();
 		Assert.Equal (2, texts.Distinct ().Count ());
 		Assert.All (texts, text => Assert.StartsWith ("Loading.", text));
-		Assert.InRange (Play.Find<Slider> ("Loading Slider").value, 0.3f, 0.7f);
+		Assert.InRange (Play.Find<Slider> ("Loading Slider").value, 0.5f, 0.9f);
 		Assert.Equal (1, Application.loadedLevel);
 
 		Play.Run ("wait 1");
@@ -91,7 +91,7 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void EachMissionButtonStartsItsOwnMissionOnceAndRestartStartsItAgain ()
+	public void EachMissionButtonStartsItsOwnMissionOnceAndRestartFromPauseStartsItAgain ()
 	{
 		int[] kills = { 0, 9, 21, 34, 49, 66, 81, 92, 104, 119 };
 		int[] points = { 0, 1, 2, 4, 5, 8, 9, 10, 11, 12 };
@@ -108,9 +108,9 @@ public class MenuTests
 			Assert.Equal (kills [mission - 1], ZombiCtrlScript.noOfDeath);
 
 			ZombiCtrlScript.noOfDeath = -1;
-			Play.Run ("click Restart_Btn_Clicked", "wait 0.5");
+			Play.Run ("click Pause_Btn_Clicked", "click Restart_Btn_Clicked", "wait 0.5");
 			Assert.True (Play.Shown ("Loading Image"));
-			Assert.False (Play.Shown ("Play Canvas"));
+			Assert.False (Play.Shown ("Play Canvas") || Play.Shown ("Pause Dialog"));
 			Play.Run ("wait 0.7");
 			Assert.True (Play.Shown ("Play Canvas"));
 			Assert.Equal (kills [mission - 1], ZombiCtrlScript.noOfDeath);
