@@ -180,15 +180,15 @@ public class GameTests
 	[Fact]
 	public void RetryClearsTheRunAndReturnsToTheMissionList ()
 	{
-		Play.Game (4, "player_cash_4 450");
+		Play.Game (6, "player_cash_6 450");
 		var positions = typeof (FPSmoveScript).GetFields (BindingFlags.Public | BindingFlags.Static);
 		foreach (var position in positions)
 			position.SetValue (null, true);
 		SmoothMouseLook.rotationX = SmoothMouseLook.rotationY = 30;
-		Play.Run ("click Retry_Btn_Clicked", "wait 0.1");
+		Play.Run ("click Pause_Btn_Clicked", "click Retry_Btn_Clicked", "wait 0.1");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (Play.Shown ("Mission Canvas"));
-		Assert.Equal ((0, 0f, 4), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash, NextPointScript.index));
+		Assert.Equal ((0, 0f, 6, 1f), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash, NextPointScript.index, Time.timeScale));
 		Assert.Equal ((0f, 0f), (SmoothMouseLook.rotationX, SmoothMouseLook.rotationY));
 		Assert.All (positions, position => Assert.False ((bool) position.GetValue (null)));
 	}
