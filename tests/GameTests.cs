@@ -73,6 +73,10 @@ public class GameTests
 		Assert.Equal (0, Play.Find<Slider> ("Health").value);
 		Assert.Equal ("1 / 1", Play.Find<Text> ("Bullets").text);
 		Assert.False (Play.Shown ("Reload Button"));
+
+		Play.Find ("Katana Text").SetActive (false);
+		Play.Run ("wait 0.1");
+		Assert.True (Play.Shown ("Reload Button"));
 	}
 
 	[Fact]
@@ -95,35 +99,29 @@ public class GameTests
 	{
 		Play.Game (2);
 		foreach (int n in new[] { 1, 2, 3 }) {
-			foreach (int wave in new[] { 1, 7, 8 })
+			foreach (int wave in Enumerable.Range (1, 8))
 				Play.Find ("Zombie " + wave + "." + n).SetActive (false);
 			Play.Run ("wait 0.1");
-			foreach (int wave in new[] { 1, 7, 8 })
+			foreach (int wave in Enumerable.Range (1, 8))
 				Assert.Equal ((n == 1, n == 2), (Play.Shown ("Zombie " + wave + ".2"), Play.Shown ("Zombie " + wave + ".3")));
 		}
 	}
 
 	[Fact]
-	public void KillsMoveThePlayerThroughCheckpointsToLevelComplete ()
+	public void KillsMoveThePlayerThroughEveryCheckpointToLevelComplete ()
 	{
-		Play.Game (2);
-		ZombiCtrlScript.noOfDeath = 21;
-		Play.Run ("wait 4");
-		Assert.False (Play.Shown ("Point 1"));
-		Assert.Equal (2, NextPointScript.index);
-		Assert.True (FPSrotateScript.point2);
-		Play.Run ("wait 3.5");
-		Assert.True (Play.Shown ("Point 2"));
-		Assert.Equal (2, NextPointScript.index);
+		int[] thresholds = { 9, 21, 30, 34, 49, 55, 60, 66, 81, 92, 104, 119 };
+		Play.Game (1);
+		for (int point = 1; point <= 12; point++) {
+			ZombiCtrlScript.noOfDeath = thresholds [point - 1];
+			Play.Run ("wait 4.1");
+			Assert.Equal (point, NextPointScript.index);
+			Assert.False (Play.Shown ("Point " + (point - 1)));
+			Play.Run ("wait 15");
+			Assert.True (Play.Shown ("Point " + point));
+			Assert.Equal (point, NextPointScript.index);
+		}
 
-		Play.Game (9);
-		Assert.True (Play.Shown ("Point 11"));
-		ZombiCtrlScript.noOfDeath = 119;
-		Play.Run ("wait 4.1");
-		Assert.Equal (12, NextPointScript.index);
-
-		Play.Game (10);
-		Assert.True (Play.Shown ("Point 12"));
 		ZombiCtrlScript.noOfDeath = 159;
 		Play.Run ("wait 4.1");
 		Assert.True (Play.Shown ("Mission Complete Dialog"));
