@@ -38,8 +38,11 @@ public class GameTests
 		Assert.False (Play.Find<SmoothMouseLook> ("Camera").enabled);
 		Assert.InRange (Engine.Draws.Single ().color.a, 0.5f, 0.7f);
 
+		SmoothMouseLook.rotationX = SmoothMouseLook.rotationY = 30;
+		SmoothMouseLook.newValue = false;
 		Play.Run ("wait 1");
 		Assert.True (Play.Find<SmoothMouseLook> ("Camera").enabled);
+		Assert.Equal ((0f, 0f, true), (SmoothMouseLook.rotationX, SmoothMouseLook.rotationY, SmoothMouseLook.newValue));
 	}
 
 	[Fact]

@@ -21,6 +21,7 @@ public class MenuTests
 	{
 		Play.Menu ();
 		Assert.Equal (4, Count (Play.Run ("wait 2"), "heard zoozooo at volume 0.5"));
+		Assert.InRange (Engine.Draws.Single ().color.a, 0.2f, 0.5f);
 
 		Play.Menu ("DeathSoundEffect 0");
 		Assert.DoesNotContain ("heard", Play.Run ("wait 2"));
@@ -51,10 +52,11 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void BackButtonAndBackKeyReturnFromTheListToTheMenu ()
+	public void BackButtonAndBackKeyReturnFromTheListToTheMenuAndItsCall ()
 	{
 		Play.Menu ();
-		Play.Run ("click Play_Btn_Clicked", "wait 0.2", "click Back_Btn_Clicked", "wait 0.1");
+		Play.Run ("click Play_Btn_Clicked", "wait 2", "click Back_Btn_Clicked");
+		Assert.Equal (4, Count (Play.Run ("wait 2"), "heard zoozooo"));
 		Assert.True (Play.Shown ("Menu Canvas"));
 		Assert.False (Play.Shown ("Mission Canvas"));
 
