@@ -124,8 +124,8 @@ public static class Scenes
 		turn.look = Places ("Look Target", n => new Vector3 (n * 11 - 5, 0, 10));
 		var start = player.AddComponent<All_Missions_Value> ();
 		start.mission = Places ("Start Place", n => new Vector3 (n * 10, 0, 0));
-		start.floorA = Make ("Floor A");
-		start.floorB = Make ("Floor B");
+		start.floorA = Make ("Floor A", false);
+		start.floorB = Make ("Floor B", false);
 
 		var weapons = Add<PlayerWeapons> ("Weapons", camera);
 		string[] names = { "Empty Hands", "Katana", "M1911", "MP5", "AK47", "Shotgun", "Sniper" };
