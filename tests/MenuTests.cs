@@ -98,12 +98,12 @@ public class MenuTests
 		int[] kills = { 0, 9, 21, 34, 49, 66, 81, 92, 104, 119 };
 		int[] points = { 0, 1, 2, 4, 5, 8, 9, 10, 11, 12 };
 		for (int mission = 1; mission <= 10; mission++) {
-			Play.Menu ("unlockPoint 10", "player_cash_" + mission + " 300");
+			Play.Menu ("unlockPoint 10", "player_cash_" + mission + " " + mission * 100);
 			string press = "click mission_" + mission + "_Btn_Clicked";
 			var output = Play.Run ("click Play_Btn_Clicked", "wait 0.1", press, press);
 			Assert.Equal ((1, 1, 2), (Count (output, "heard mission start"), Count (output, "heard mission locked"), Count (output, "ad shown")));
 			Assert.False (Play.Find<ScrollRect> ("Mission Scroll").enabled);
-			Assert.Equal ((mission, 300f, points [mission - 1]), (Canvas_btn_ctrl_script.noOfMissionStart, ZombiCtrlScript.noOfCash, NextPointScript.index));
+			Assert.Equal ((mission, mission * 100f, points [mission - 1]), (Canvas_btn_ctrl_script.noOfMissionStart, ZombiCtrlScript.noOfCash, NextPointScript.index));
 
 			Play.Run ("wait 3.6");
 			Assert.True (Play.Shown ("Point " + points [mission - 1]));
@@ -140,8 +140,7 @@ public class MenuTests
 		Assert.Equal (new[] { true, false, false, false, false, false }, Enabled ());
 
 		var output = Play.Run ("click sound_Btn_Clicked", "click music_Btn_Clicked", "wait 0.1");
-		Assert.Equal (0, MyAudioSettings.soundEffects);
-		Assert.Equal (0, PlayerPrefs.GetInt ("DeathSoundEffect"));
+		Assert.Equal ((0, 0, 0), (MyAudioSettings.soundEffects, MyAudioSettings.music, PlayerPrefs.GetInt ("DeathSoundEffect")));
 		Assert.Contains ("music menu music paused", output);
 
 		output = Play.Run ("click sound_Btn_Clicked", "click music_Btn_Clicked", "wait 0.1", "click setting_Btn_Clicked", "wait 0.6");
@@ -169,6 +168,9 @@ public class MenuTests
 		Play.Run ("wait 0.2");
 		Assert.False (Play.Shown ("Help Dialog"));
 		Assert.All (Enabled (), Assert.True);
+
+		Play.Run ("click setting_Btn_Clicked");
+		Assert.True (Play.Shown ("Settings Dialog"));
 	}
 
 	[Fact]
