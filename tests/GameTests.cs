@@ -231,6 +231,8 @@ public class GameTests
 		Assert.Equal (2, Engine.Scene.Count (g => g.name == "No Ammo(Clone)"));
 		Assert.False (Play.Shown ("Reload(Clone)"));
 		Assert.Contains ("heard no ammo at volume 1", output);
+		Play.Run ("wait 0.6");
+		Assert.DoesNotContain (Engine.Scene, g => g.name.EndsWith ("(Clone)"));
 	}
 
 	[Fact]
@@ -242,10 +244,19 @@ public class GameTests
 		Assert.Equal (200, GUIScript.tempHitPoint);
 		Assert.Equal (50, ZombiCtrlScript.noOfCash);
 		Assert.Equal (2, Engine.Scene.Count (g => g.name == "Purchased(Clone)"));
+		Play.Run ("wait 0.6");
+		Assert.DoesNotContain (Engine.Scene, g => g.name.EndsWith ("(Clone)"));
 
-		Play.Run ("wait 0.1", "click health_Purchase_Btn_Clicked", "click bullet_Purchase_Btn_Clicked");
+		Play.Run ("click health_Purchase_Btn_Clicked", "click bullet_Purchase_Btn_Clicked");
 		Assert.Equal (90, Weapon ("MP5").ammo);
 		Assert.Single (Engine.Scene, g => g.name == "No Cash(Clone)");
+
+		GUIScript.tempHitPoint = 100;
+		Play.Run ("wait 0.1", "click health_Purchase_Btn_Clicked");
+		Assert.Equal ((100f, 50f), (GUIScript.tempHitPoint, ZombiCtrlScript.noOfCash));
+		Assert.Equal (2, Engine.Scene.Count (g => g.name == "No Cash(Clone)"));
+		Play.Run ("wait 0.6");
+		Assert.DoesNotContain (Engine.Scene, g => g.name.EndsWith ("(Clone)"));
 	}
 
 	[Fact]

@@ -105,7 +105,9 @@ public class MenuTests
 			Assert.False (Play.Find<ScrollRect> ("Mission Scroll").enabled);
 			Assert.Equal ((mission, mission * 100f, points [mission - 1]), (Canvas_btn_ctrl_script.noOfMissionStart, ZombiCtrlScript.noOfCash, NextPointScript.index));
 
-			Play.Run ("wait 3.6");
+			Play.Run ("wait 2.2");
+			Assert.True (Play.Shown ("Loading Image"));
+			Play.Run ("wait 1.4");
 			Assert.True (Play.Shown ("Point " + points [mission - 1]));
 			Assert.Equal (kills [mission - 1], ZombiCtrlScript.noOfDeath);
 
