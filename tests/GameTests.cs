@@ -15,20 +15,12 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MissionSetsUpFromItsSavedValues ()
+	public void MissionStartsAtItsPlaceAndTurnsToItsTargetAsTheScreenFadesIn ()
 	{
 		Play.Game (2, mission2);
 		var player = Play.Find ("Player");
 
 		Assert.Equal (150, player.GetComponent<FPSPlayer> ().hitPoints);
-		Assert.Equal (450, ZombiCtrlScript.noOfCash);
-		Assert.Equal (9, ZombiCtrlScript.noOfDeath);
-		Assert.True (Play.Shown ("MP5"));
-		Assert.Equal ((60, 25, true), (Weapon ("MP5").ammo, Weapon ("MP5").bulletsLeft, Weapon ("MP5").haveWeapon));
-		Assert.Equal ((10, 7), (Weapon ("M1911").ammo, Weapon ("M1911").bulletsLeft));
-		Assert.False (Weapon ("AK47").haveWeapon);
-		Assert.True (Play.Shown ("Floor A"));
-		Assert.False (Play.Shown ("Floor B"));
 		Assert.Equal (20, player.transform.position.x);
 		Assert.True (Play.Shown ("Point 1"));
 		Assert.True (Engine.Draws.Single ().color.a > 0.9f);
@@ -46,18 +38,24 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LaterMissionsUseFloorBAndTheirOwnWeaponsAndCheckpoint ()
+	public void EachMissionRestoresItsOwnSavedWeaponsHealthAndCashOnItsFloor ()
 	{
-		Play.Game (7);
-		Assert.True (Play.Shown ("Floor B"));
-		Assert.False (Play.Shown ("Floor A"));
-		Assert.True (Play.Shown ("Sniper"));
-		Assert.False (Weapon ("Shotgun").haveWeapon);
-		Assert.Equal (81, ZombiCtrlScript.noOfDeath);
-		Assert.True (Play.Shown ("Point 9"));
-
-		Play.Game (9);
-		Assert.True (Play.Shown ("Shotgun"));
+		string[] keys = { "m1911", "mp5", "ak47", "sniper", "shootgun" };
+		string[] weapons = { "M1911", "MP5", "AK47", "Sniper", "Shotgun" };
+		int[] firstMission = { 1, 2, 4, 6, 8 };
+		int[] held = { 0, 1, 1, 2, 2, 3, 3, 4, 4, 4 };
+		for (int mission = 1; mission <= 10; mission++) {
+			var prefs = keys.SelectMany ((key, n) => new[] { key + "_" + mission + "_ammo " + (mission * 100 + n), key + "_" + mission + "_bullet " + (mission * 100 + n + 50) });
+			Play.Game (mission, prefs.Append ("player_life_" + mission + " " + mission * 10).Append ("player_cash_" + mission + " " + mission * 20).ToArray ());
+			for (int n = 0; n < 5; n++) {
+				bool owned = mission >= firstMission [n];
+				var weapon = Weapon (weapons [n]);
+				Assert.Equal ((owned, owned ? mission * 100 + n : 0, owned ? mission * 100 + n + 50 : 0), (weapon.haveWeapon, weapon.ammo, weapon.bulletsLeft));
+				Assert.Equal (n == held [mission - 1], Play.Shown (weapons [n]));
+			}
+			Assert.Equal ((mission * 10f, mission * 20f), (GUIScript.tempHitPoint, ZombiCtrlScript.noOfCash));
+			Assert.Equal ((mission <= 5, mission > 5), (Play.Shown ("Floor A"), Play.Shown ("Floor B")));
+		}
 	}
 
 	[Fact]
