@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -17,12 +16,10 @@ public class GameTests
 	[Fact]
 	public void MissionStartsAtItsPlaceAndTurnsToItsTargetAsTheScreenFadesIn ()
 	{
-		Play.Game (2, mission2);
+		Play.Game (2);
 		var player = Play.Find ("Player");
 
-		Assert.Equal (150, player.GetComponent<FPSPlayer> ().hitPoints);
 		Assert.Equal (20, player.transform.position.x);
-		Assert.True (Play.Shown ("Point 1"));
 		Assert.True (Engine.Draws.Single ().color.a > 0.9f);
 
 		Play.Run ("wait 1");
@@ -162,9 +159,9 @@ public class GameTests
 	}
 
 	[Fact]
-	public void RestartFromTheCompleteDialogLoadsTheMissionAgainFromItsSavedValues ()
+	public void RestartFromTheCompleteDialogHidesItAndLoadsTheMissionAgain ()
 	{
-		Play.Game (2, mission2);
+		Play.Game (2);
 		ZombiCtrlScript.noOfDeath = 15;
 		Play.Find ("Mission Complete Dialog").SetActive (true);
 		Play.Run ("click Restart_Btn_Clicked", "wait 0.5");

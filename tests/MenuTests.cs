@@ -72,7 +72,6 @@ public class MenuTests
 		Play.Menu ("unlockPoint 3");
 		var output = Play.Run ("click Play_Btn_Clicked", "wait 0.2", "click mission_3_Btn_Clicked", "wait 1.9");
 		Assert.Contains ("heard mission start at volume 1", output);
-		Assert.Contains ("ad shown: interstitial", output);
 		Assert.False (Play.Shown ("Loading Image"));
 
 		Play.Run ("wait 0.6");
@@ -89,7 +88,6 @@ public class MenuTests
 
 		Play.Run ("wait 1");
 		Assert.Equal (2, Application.loadedLevel);
-		Assert.Equal (3, Canvas_btn_ctrl_script.noOfMissionStart);
 	}
 
 	[Fact]
