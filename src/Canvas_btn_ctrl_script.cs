@@ -259,13 +259,13 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 		pause_btn.SetActive (true);
 		Time.timeScale = 1;
 		// Unlike starting from the mission list, a retry starts from zero deaths and zero cash. It
-		// places the checkpoint index at noOfMissionStart.
+		// places the checkpoint index at the mission's own starting point.
 		ZombiCtrlScript.noOfDeath = 0;
 		ZombiCtrlScript.noOfCash = 0;
 		// Clears every FPSmoveScript position flag so the new attempt begins with none of them
 		// set.
 		setPositionZombie ();
-		NextPointScript.index = noOfMissionStart;
+		NextPointScript.index = new int[] {0, 1, 2, 4, 5, 8, 9, 10, 11, 12} [noOfMissionStart - 1];
 		Application.LoadLevel (1);
 
 		isPlayBtnClicked = true;
@@ -612,7 +612,7 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 			isMission_2_BtnClicked = true;
 			noOfMissionStart = 2;
 			// Each mission presets the death count and checkpoint index to its own starting
-			// values. Retry_Btn_Clicked does not use these values.
+			// values. Retry_Btn_Clicked places the same checkpoint index but zero deaths.
 			ZombiCtrlScript.noOfDeath = 9;
 			ZombiCtrlScript.noOfCash = PlayerPrefs.GetFloat("player_cash_2");
 			NextPointScript.index = 1;
@@ -825,6 +825,7 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 			}
 			isMission_9_BtnClicked = true;
 			noOfMissionStart = 9;
+			ZombiCtrlScript.noOfDeath = 104;
 			NextPointScript.index = 11;
 			toggleFloorLights.temp = true;
 			missionStart = true;
@@ -854,6 +855,7 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 			}
 			isMission_10_BtnClicked = true;
 			noOfMissionStart = 10;
+			ZombiCtrlScript.noOfDeath = 119;
 			NextPointScript.index = 12;
 			toggleFloorLights.temp = true;
 			missionStart = true;

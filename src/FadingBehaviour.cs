@@ -14,11 +14,13 @@ public class FadingBehaviour : MonoBehaviour
     public float duration = 3.0f;
     float t;
     internal Color currentColor;
+    Texture2D texture;
 
     void Start()
     {
         t = Time.time;
         currentColor = startColor;
+        texture = new Texture2D(1, 1);
     }
 
     void OnGUI()
@@ -26,7 +28,6 @@ public class FadingBehaviour : MonoBehaviour
         GUI.depth = 10;
         GUI.color = currentColor;
 
-        Texture2D texture = new Texture2D(1, 1);
         texture.SetPixel(0, 0, currentColor);
         texture.Apply();
 
@@ -42,8 +43,8 @@ public class FadingBehaviour : MonoBehaviour
 
     public void resetFunc()
     {
-        // Swaps the colours for a fade to black, but t is not reset, so the lerp jumps to the end
-        // unless Start runs again.
+        // Swaps the colours for a fade to black and restarts the clock, so it fades over duration.
+        t = Time.time;
         startColor = new Color(0.0f, 0.0f, 0.0f, 0.0f);
         endColor = new Color(0.0f, 0.0f, 0.0f, 1.0f);
     }

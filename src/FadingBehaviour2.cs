@@ -13,11 +13,13 @@ public class FadingBehaviour2 : MonoBehaviour
     public float duration = 3.0f;
     float t;
     internal Color currentColor;
+    Texture2D texture;
 
     void Start()
     {
         t = Time.time;
         currentColor = startColor;
+        texture = new Texture2D(1, 1);
     }
 
     void OnGUI()
@@ -25,7 +27,6 @@ public class FadingBehaviour2 : MonoBehaviour
         GUI.depth = 10;
         GUI.color = currentColor;
 
-        Texture2D texture = new Texture2D(1, 1);
         texture.SetPixel(0, 0, currentColor);
         texture.Apply();
 

@@ -20,12 +20,14 @@ public class GameTests
 		var player = Play.Find ("Player");
 
 		Assert.Equal (20, player.transform.position.x);
+		var fade = Engine.Draws.Single ().texture;
 		Assert.True (Engine.Draws.Single ().color.a > 0.9f);
 
 		Play.Run ("wait 1");
 		Assert.Equal (343.3f, player.transform.eulerAngles.y, 0.1f);
 		Assert.False (Play.Find<SmoothMouseLook> ("Camera").enabled);
 		Assert.InRange (Engine.Draws.Single ().color.a, 0.5f, 0.7f);
+		Assert.Same (fade, Engine.Draws.Single ().texture);
 
 		SmoothMouseLook.rotationX = SmoothMouseLook.rotationY = 30;
 		SmoothMouseLook.newValue = false;
@@ -184,7 +186,7 @@ public class GameTests
 		Play.Run ("click Pause_Btn_Clicked", "click Retry_Btn_Clicked", "wait 0.1");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (Play.Shown ("Mission Canvas"));
-		Assert.Equal ((0, 0f, 6, 1f), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash, NextPointScript.index, Time.timeScale));
+		Assert.Equal ((0, 0f, 8, 1f), (ZombiCtrlScript.noOfDeath, ZombiCtrlScript.noOfCash, NextPointScript.index, Time.timeScale));
 		Assert.Equal ((0f, 0f), (SmoothMouseLook.rotationX, SmoothMouseLook.rotationY));
 		Assert.All (positions, position => Assert.False ((bool) position.GetValue (null)));
 	}

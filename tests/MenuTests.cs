@@ -20,8 +20,10 @@ public class MenuTests
 	public void MenuPlaysItsCallFourTimesAndNoneWithSoundOff ()
 	{
 		Play.Menu ();
+		var fade = Engine.Draws.Single ().texture;
 		Assert.Equal (4, Count (Play.Run ("wait 2"), "heard zoozooo at volume 0.5"));
 		Assert.InRange (Engine.Draws.Single ().color.a, 0.2f, 0.5f);
+		Assert.Same (fade, Engine.Draws.Single ().texture);
 
 		Play.Menu ("DeathSoundEffect 0");
 		Assert.DoesNotContain ("heard", Play.Run ("wait 2"));
@@ -101,7 +103,7 @@ public class MenuTests
 			var output = Play.Run ("click Play_Btn_Clicked", "wait 0.1", press, press);
 			Assert.Equal ((1, 1, 2), (Count (output, "heard mission start"), Count (output, "heard mission locked"), Count (output, "ad shown")));
 			Assert.False (Play.Find<ScrollRect> ("Mission Scroll").enabled);
-			Assert.Equal ((mission, mission * 100f, points [mission - 1]), (Canvas_btn_ctrl_script.noOfMissionStart, ZombiCtrlScript.noOfCash, NextPointScript.index));
+			Assert.Equal ((mission, mission * 100f, points [mission - 1], kills [mission - 1]), (Canvas_btn_ctrl_script.noOfMissionStart, ZombiCtrlScript.noOfCash, NextPointScript.index, ZombiCtrlScript.noOfDeath));
 
 			Play.Run ("wait 2.2");
 			Assert.True (Play.Shown ("Loading Image"));
