@@ -22,7 +22,7 @@ public class All_Missions_Value : MonoBehaviour
         // At 0 the body stays where it was placed. Otherwise mission must hold that index.
         if (Canvas_btn_ctrl_script.noOfMissionStart > 0)
         {
-            rigidbody.position = new Vector3(mission[Canvas_btn_ctrl_script.noOfMissionStart].position.x, mission[Canvas_btn_ctrl_script.noOfMissionStart].position.y, mission[Canvas_btn_ctrl_script.noOfMissionStart].position.z);
+            rigidbody.position = mission[Canvas_btn_ctrl_script.noOfMissionStart].position;
         }
     }
 }

@@ -63,23 +63,23 @@ public class GUIScript : MonoBehaviour
             GUI.DrawTexture(new Rect(Screen.width * 0.1f, Screen.height * 0.4f, Screen.height * 0.7f, Screen.height * 0.4f), injuredImage);
 
         // It will calculate # of death by zombie
-        text_Killed.GetComponent<Text>().text = "" + ZombiCtrlScript.noOfDeath;
+        text_Killed.text = "" + ZombiCtrlScript.noOfDeath;
 
         // It will calculate cash value
         // Change of cash are manage by ZombiCtrlScript
-        text_cash.GetComponent<Text>().text = "$ " + ZombiCtrlScript.noOfCash;
+        text_cash.text = "$ " + ZombiCtrlScript.noOfCash;
 
         // It calculate remaining bullets and total bullet
         if (!katanaActivateText.activeSelf)
         {
             // Shows remaining over total, such as 12/60, and keeps the reload button usable.
-            text_bullet.GetComponent<Text>().text = "" + remainBullet + "/" + totalBullet;
+            text_bullet.text = "" + remainBullet + "/" + totalBullet;
             reloadBtnDisableForKatana.SetActive(true);
         }
         else
         {
             // The melee weapon has no ammo, so a fixed 1 / 1 is shown and reload is hidden.
-            text_bullet.GetComponent<Text>().text = "1 / 1";
+            text_bullet.text = "1 / 1";
             reloadBtnDisableForKatana.SetActive(false);
         }
     }
