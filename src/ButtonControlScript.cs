@@ -13,7 +13,7 @@ public class ButtonControlScript : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Compares exact names; renaming a button breakes matching.
+    /// Compares exact names; renaming a button breaks matching.
     /// </summary>
     void OnClick()
     {

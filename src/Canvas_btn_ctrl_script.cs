@@ -64,7 +64,6 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 		isSettingBtnClicked = false;
 		isHelpBtnClicked = false;
 		isSoundExitBtnClicked = false;
-		isSoundExitBtnClicked = false;
 		isSoundBtnClicked = false;
 		isMusicBtnClicked = false;
 		isMission_1_BtnClicked = false;
@@ -319,7 +318,6 @@ public class Canvas_btn_ctrl_script : MonoBehaviour {
 			PlayerPrefs.SetInt ("MenuAnim", 2);
 			isPlayBtnClicked = true;
 			isBackBtnClicked = false;
-			isSoundExitBtnClicked = false;
 			isSoundExitBtnClicked = false;
 			missionStart = false;
 		}
